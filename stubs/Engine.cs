@@ -92,7 +92,6 @@ namespace UnityEngine
                 if (old.parentT != null) old.parentT.children[old.parentT.children.IndexOf(old)] = nt;
                 foreach (Transform ch in old.children) { ch.parentT = nt; nt.children.Add(ch); }
                 g.tr = nt; g.components[0] = nt;
-                if (g.registered) comps[comps.IndexOf(old)] = nt;
                 return nt;
             }
             g.components.Add(c);
@@ -418,7 +417,7 @@ namespace UnityEngine
             for (Type t = src.GetType(); t != null && t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
+                    if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) continue;
                     f.SetValue(dst, Remap(f.GetValue(src), map));
                 }
         }

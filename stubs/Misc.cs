@@ -32,6 +32,7 @@ namespace UnityEngine
         internal static string[] joysticks = new string[0];
         static string typed = "";
         static Vector3 lastMouse;
+        static Input() { Reset(); }
 
         public static Vector3 mousePosition { get; internal set; }
         public static bool anyKeyDown { get { return down.Count > 0 || buttonsDown.Count > 0 || typed.Length > 0; } }

@@ -81,18 +81,19 @@ namespace UnityEngine.EventSystems
 
         void Update()
         {
-            if (selected == null || !selected.activeInHierarchy) return;
-            UI.Selectable s = selected.GetComponent<UI.Selectable>();
-            if (Input.GetButtonDown("Submit") && s is UI.Button b) b.onClick.Invoke();
             float h = Input.GetAxisRaw("Horizontal"), v = Input.GetAxisRaw("Vertical");
             Vector2 push = Math.Abs(h) > 0.5f && Math.Abs(h) >= Math.Abs(v) ? new Vector2(Math.Sign(h), 0)
                          : Math.Abs(v) > 0.5f ? new Vector2(0, Math.Sign(v)) : Vector2.zero;
-            if (push != lastPush && push != Vector2.zero && s != null)
+            Vector2 last = lastPush;
+            lastPush = push;
+            if (selected == null || !selected.activeInHierarchy) return;
+            UI.Selectable s = selected.GetComponent<UI.Selectable>();
+            if (Input.GetButtonDown("Submit") && s is UI.Button b) b.onClick.Invoke();
+            if (push != last && push != Vector2.zero && s != null)
             {
                 UI.Selectable next = s.FindSelectable(push);
                 if (next != null) SetSelectedGameObject(next.gameObject);
             }
-            lastPush = push;
         }
     }
 }
