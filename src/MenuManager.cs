@@ -227,8 +227,9 @@ public class MenuManager : MonoBehaviour
 
 
         // Startup always selects map 1, whatever selection was saved earlier, so the ticks below
-        // match it.
+        // match it; the other flags are cleared so Play loads only map 1.
         playermenuformoney.selectedMap1 = true;
+        playermenuformoney.selectedMap2 = playermenuformoney.selectedMap3 = playermenuformoney.selectedMap4 = playermenuformoney.selectedMap4Snake = false;
 
         // map1Bought is never read from or written to a save, so map 1 counts as owned on every
         // start.

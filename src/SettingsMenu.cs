@@ -98,6 +98,7 @@ public class SettingsMenu : MonoBehaviour
     /// </summary>
     public void resetSettings()
     {
+        resolutionDropdown.value = defaultResolutionIndex;
         SetResolution(defaultResolutionIndex);
         fullscreenToggle.isOn = true;
         Screen.fullScreen = true;

@@ -46,7 +46,7 @@ public class SpinningBlade : MonoBehaviour
             zombieProperties zombie = collision.GetComponent<zombieProperties>();
             if (zombie != null)
             {
-                zombie.TakeDamage(25f);
+                zombie.TakeDamage(playerC.SpinningBladesDmg);
             }
         }  
     }
