@@ -191,7 +191,7 @@ namespace GameHost
 
             Achievements2 a = Obj("Achievements").AddComponent<Achievements2>();
             a.profilepic = Ui("ProfilePic", canvas, 800, 450).AddComponent<RawImage>();
-            Obj("SteamName").AddComponent<SteamTest>().playername = Text("SteamName", canvas, "", 650, 450);
+            Obj("SteamTest").AddComponent<SteamTest>().playername = Text("SteamName", canvas, "", 650, 450);
         }
 
         static TextMeshProUGUI ShopRow(Transform shop, string name, int row, int levels, UnityEngine.Events.UnityAction buy, out GameObject[] pips)
