@@ -121,7 +121,7 @@ namespace GameHost
             p.bulletSpeed = 15f; p.spread = 0.05f; p.timeBetweenShooting = 1f; p.bulletLifeTime = 2f;
             p.FlameThrowerSpeed = 8f; p.FlameThrowerspread = 0.2f; p.FlameThrowertimeBetweenShooting = 0.3f; p.FlameThrowerbulletLifeTime = 0.7f;
             p.RayGunSpeed = 10f; p.RayGunspread = 0.05f; p.RayGuntimeBetweenShooting = 1.5f; p.RayGunbulletLifeTime = 2f; p.RayGunSplashDeleteTimer = 1f;
-            p.ElectricLuncherSpeed = 6f; p.ElectricLuncherspread = 0.05f; p.ElectricLunchertimeBetweenShooting = 2.5f;
+            p.ElectricLuncherSpeed = 2f; p.ElectricLuncherspread = 0.05f; p.ElectricLunchertimeBetweenShooting = 2.5f;
             p.ElectricLuncherbulletLifeTime = 3f; p.ElectricLuncherDmgOverTime = 0.3f;
             p.RailGunSpeed = 25f; p.RailGunspread = 0f; p.RailGuntimeBetweenShooting = 2f; p.RailGunbulletLifeTime = 1.5f;
             p.HommingMissileSpeed = 8f; p.HommingMissileRotateSpeed = 180f; p.HommingMissiletimeBetweenShooting = 2f; p.HommingMissilebulletLifeTime = 4f;
@@ -129,7 +129,7 @@ namespace GameHost
             p.LavaGunSpeed = 8f; p.LavaGunspread = 0.1f; p.LavaGuntimeBetweenShooting = 2f; p.LavaGunLifeTime = 1.5f;
             p.ArchersSpeed = 12f; p.Archersspread = 0.05f; p.ArcherstimeBetweenShooting = 1.5f; p.ArchersLifeTime = 2f;
             p.poisionCloudSpawnInterval = 2f; p.poisionCloudParticleLifetime = 3f; p.poisionCloudDmgOverTime = 0.5f;
-            p.ratSpraySpawnInterval = 2f; p.ratSprayParticleLifetime = 1.5f;
+            p.ratSpraySpawnInterval = 2f; p.ratSprayParticleLifetime = 2f;
         }
 
         /// <summary>The drops and power-ups zombies and chests hand out.</summary>
