@@ -308,6 +308,7 @@ namespace GameHost
             GameObject fast = map == "Map4" ? Zombie("TeleportZombie", new Color32(105, 48, 185, 255), 2.5f, pk, null)
                                             : Zombie("FastZombie", new Color32(59, 150, 190, 255), 3.5f, pk, null);
             if (map == "Map4") fast.GetComponent<zombieProperties>().teleZom = true; else fast.GetComponent<zombieProperties>().fastZom = true;
+            fast.GetComponent<zombieProperties>().expClump = 2;
             GameObject dash = Zombie("DashZombie", new Color32(90, 204, 137, 255), 1.5f, pk, null);
             dash.transform.localScale = new Vector3(1.4f, 1.4f, 1);
             dash.GetComponent<zombieProperties>().dashZom = true;
