@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static WeaponTests;
+using static Game;
 
 public class MapTests
 {

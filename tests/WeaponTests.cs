@@ -3,37 +3,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
+using static Game;
+
 public class WeaponTests
 {
-    public static PlayerClass Player { get { return Game.Find<PlayerClass>(); } }
-
-    /// <summary>Presses an upgrade card's button, offered or not, as the panel's pick does.</summary>
-    public static void Pick(string card, int times = 1)
-    {
-        for (int i = 0; i < times; i++)
-        {
-            PlayerClass p = Player;
-            p.ui.allUpgrades.First(b => b.gameObject.name == card).onClick.Invoke();
-            p.canLevel = false;
-        }
-    }
-
-    /// <summary>Plays for the given seconds, moving the mouse onto the nearest zombie as a player aims.</summary>
-    public static void Fight(double seconds)
-    {
-        for (double t = 0; t < seconds; t += 0.25)
-        {
-            Vector3 me = Player.transform.position;
-            ZombieAI target = Object.FindObjectsOfType<ZombieAI>().OrderBy(z => Vector2.Distance(z.transform.position, me)).FirstOrDefault();
-            if (target != null)
-            {
-                Vector3 s = Camera.main.WorldToScreenPoint(target.transform.position);
-                HostHooks.MouseTo(s.x, s.y);
-            }
-            Game.Run(0.25);
-        }
-    }
-
     [Theory]
     [InlineData("PoisonCloud")] [InlineData("Bullets")] [InlineData("FlameThrower")] [InlineData("RayGun")]
     [InlineData("ElectricLauncher")] [InlineData("RailGun")] [InlineData("Boomerang")] [InlineData("HomingMissile")]
