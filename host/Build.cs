@@ -80,6 +80,17 @@ namespace GameHost
             return rb;
         }
 
+        /// <summary>The object the player steers: tagged Player, with a body and a solid collider.</summary>
+        public static GameObject PlayerBody(string name)
+        {
+            GameObject g = Obj(name);
+            g.tag = "Player";
+            Sprite(g, Color.white);
+            Body(g);
+            Circle(g, 0.5f, false);
+            return g;
+        }
+
         public static Camera MainCamera(Transform parent = null)
         {
             GameObject g = Obj("Main Camera", parent);

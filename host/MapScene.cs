@@ -23,11 +23,7 @@ namespace GameHost
             Obj("InputDetector").AddComponent<InputDetector>();
             Transform canvas = Ui("Canvas", null).transform;
 
-            GameObject player = Obj("Player");
-            player.tag = "Player";
-            Sprite(player, Color.white);
-            Body(player);
-            Circle(player, 0.5f, false);
+            GameObject player = PlayerBody("Player");
             PlayerClass p = player.AddComponent<PlayerClass>();
             p.source = player.AddComponent<AudioSource>();
             SetPlayerValues(p);

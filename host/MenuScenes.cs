@@ -66,18 +66,14 @@ namespace GameHost
 
         static void Menu()
         {
-            Camera cam = MainCamera();
+            MainCamera();
             Obj("EventSystem").AddComponent<EventSystem>();
             Obj("SceneTransition").AddComponent<SceneTransition>();
             Obj("InputDetector").AddComponent<InputDetector>();
             Transform canvas = Ui("Canvas", null).transform;
 
             // The ship is built before MenuManager, so MenuManager's Start runs after the ship's.
-            GameObject ship = Obj("Ship");
-            ship.tag = "Player";
-            Sprite(ship, Color.white);
-            Body(ship);
-            Circle(ship, 0.5f, false);
+            GameObject ship = PlayerBody("Ship");
             PLAYERMENUSCRIPT p = ship.AddComponent<PLAYERMENUSCRIPT>();
             p.speed = 6f;
             p.dotCursor = new Texture2D(32, 32);

@@ -12,6 +12,11 @@ public static class Env
 {
     public static readonly string Data = Path.Combine(Path.GetTempPath(), "game-tests-" + System.Environment.ProcessId);
 
+    static Env()
+    {
+        System.AppDomain.CurrentDomain.ProcessExit += (s, e) => { if (Directory.Exists(Data)) Directory.Delete(Data, true); };
+    }
+
     public static void Fresh(int seed = 1)
     {
         HostHooks.DataPath = Data;
