@@ -69,7 +69,6 @@ namespace UnityEngine
         internal bool active = true;
         internal string sceneName;
         internal bool registered;
-        internal bool isPrefab;
         public string tag = "Untagged";
         public int layer;
 

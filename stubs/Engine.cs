@@ -58,7 +58,7 @@ namespace UnityEngine
         internal static readonly List<string> log = new List<string>();
         static readonly List<Component> pendingAwake = new List<Component>();
         static readonly List<KeyValuePair<double, Object>> destroyQueue = new List<KeyValuePair<double, Object>>();
-        static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
+        static readonly Dictionary<KeyValuePair<Type, string>, KeyValuePair<MethodInfo, bool>> methods = new Dictionary<KeyValuePair<Type, string>, KeyValuePair<MethodInfo, bool>>();
         internal static string activeScene = "", pendingScene;
         internal static bool building, inFixed, quit, dirty;
         internal static int frame, exceptions;
@@ -74,7 +74,6 @@ namespace UnityEngine
         internal static void Unregister(GameObject g)
         {
             g.registered = false;
-            g.isPrefab = true;
             objects.Remove(g);
             foreach (Component c in g.components) { comps.Remove(c); pendingAwake.Remove(c); }
             foreach (Transform t in g.tr.children) Unregister(t.go);
@@ -98,13 +97,16 @@ namespace UnityEngine
             if (g.registered)
             {
                 comps.Add(c);
-                if (awake)
-                {
-                    if (building) pendingAwake.Add(c);
-                    else if (g.activeInHierarchy) Awake(c);
-                }
+                if (awake) AwakeOrDefer(c);
             }
             return c;
+        }
+
+        /// <summary>Awake now on an active object, or after the whole scene is built while one loads.</summary>
+        static void AwakeOrDefer(Component c)
+        {
+            if (building) pendingAwake.Add(c);
+            else if (c.go.activeInHierarchy) Awake(c);
         }
 
         static void Awake(Component c)
@@ -123,9 +125,7 @@ namespace UnityEngine
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb == null) continue;
                 if (!value) { StopCoroutines(mb); continue; }
-                if (!g.activeInHierarchy) continue;
-                if (building) { if (!pendingAwake.Contains(c)) pendingAwake.Add(c); }
-                else Awake(c);
+                if (g.activeInHierarchy) AwakeOrDefer(c);
             }
             foreach (Transform t in g.tr.children.ToArray()) if (t.go.active) ActiveChanged(t.go, value);
         }
@@ -139,39 +139,36 @@ namespace UnityEngine
         internal static IEnumerable<Object> FindAll(Type type)
         {
             bool wantGo = type == typeof(GameObject);
-            foreach (GameObject g in objects.ToArray())
+            for (int i = 0; i < objects.Count; i++)
             {
+                GameObject g = objects[i];
                 if (g.destroyed || !g.activeInHierarchy) continue;
                 if (wantGo) { yield return g; continue; }
-                foreach (Component c in g.components.ToArray())
-                    if (!c.destroyed && type.IsInstanceOfType(c)) yield return c;
+                for (int j = 0; j < g.components.Count; j++)
+                    if (!g.components[j].destroyed && type.IsInstanceOfType(g.components[j])) yield return g.components[j];
             }
         }
 
         // ---- messages ----
 
-        internal static MethodInfo Method(Type type, string name)
+        /// <summary>The method of that name at any access level (with no parameter or one), and whether it takes one.</summary>
+        static KeyValuePair<MethodInfo, bool> Method(Type type, string name)
         {
             KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
-            MethodInfo found;
+            KeyValuePair<MethodInfo, bool> found;
             if (methods.TryGetValue(key, out found)) return found;
-            for (Type t = type; t != null && found == null; t = t.BaseType)
+            for (Type t = type; t != null && found.Key == null; t = t.BaseType)
                 foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (m.Name == name && m.GetParameters().Length <= 1) { found = m; break; }
+                    if (m.Name == name && m.GetParameters().Length <= 1) { found = new KeyValuePair<MethodInfo, bool>(m, m.GetParameters().Length == 1); break; }
             methods[key] = found;
             return found;
         }
 
         internal static void Send(Component c, string name, object arg)
         {
-            MethodInfo m = Method(c.GetType(), name);
-            if (m == null) return;
-            Call(c, m, m.GetParameters().Length == 0 ? null : new[] { arg });
-        }
-
-        internal static void Call(object target, MethodInfo m, object[] args)
-        {
-            try { m.Invoke(target, args); }
+            KeyValuePair<MethodInfo, bool> m = Method(c.GetType(), name);
+            if (m.Key == null) return;
+            try { m.Key.Invoke(c, m.Value ? new[] { arg } : null); }
             catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
         }
 
@@ -202,9 +199,7 @@ namespace UnityEngine
             foreach (Component c in comps.ToArray())
             {
                 MonoBehaviour mb = c as MonoBehaviour;
-                if (mb == null || !mb.started || !Live(mb)) continue;
-                MethodInfo m = Method(mb.GetType(), name);
-                if (m != null) Call(mb, m, null);
+                if (mb != null && mb.started && Live(mb)) Send(mb, name, null);
             }
         }
 
@@ -218,8 +213,7 @@ namespace UnityEngine
                 {
                     if (mb.destroyed || inv.Key > time + 1e-6) continue;
                     mb.invokes.Remove(inv);
-                    MethodInfo m = Method(mb.GetType(), inv.Value);
-                    if (m != null) Call(mb, m, null);
+                    Send(mb, inv.Value, null);
                 }
             }
         }
@@ -345,21 +339,22 @@ namespace UnityEngine
             if (g == null && comp is Transform) g = comp.go;
             if (g == null)
             {
-                comp.destroyed = true;
-                if (comp is MonoBehaviour m) { StopCoroutines(m); m.invokes.Clear(); }
+                End(comp);
                 comp.go.components.Remove(comp);
                 dirty = true;
                 return;
             }
             foreach (Transform ch in g.tr.children.ToArray()) DestroyNow(ch.go);
             g.destroyed = true;
-            foreach (Component c in g.components)
-            {
-                c.destroyed = true;
-                if (c is MonoBehaviour m) { StopCoroutines(m); m.invokes.Clear(); }
-            }
+            foreach (Component c in g.components) End(c);
             if (g.tr.parentT != null && !g.tr.parentT.destroyed) g.tr.parentT.children.Remove(g.tr);
             dirty = true;
+        }
+
+        static void End(Component c)
+        {
+            c.destroyed = true;
+            if (c is MonoBehaviour m) { StopCoroutines(m); m.invokes.Clear(); }
         }
 
         internal static void Cleanup()
@@ -384,11 +379,7 @@ namespace UnityEngine
             clone.name = src.name + "(Clone)";
             clone.tr.localPosition = position;
             clone.tr.localRotation = rotation;
-            foreach (Component c in added)
-            {
-                if (building) pendingAwake.Add(c);
-                else if (!c.destroyed && c.go.activeInHierarchy) Awake(c);
-            }
+            foreach (Component c in added) AwakeOrDefer(c);
             return (T)map[original];
         }
 
