@@ -128,10 +128,10 @@ namespace GameHost
             p.ratSpraySpawnInterval = 2f; p.ratSprayParticleLifetime = 2f;
         }
 
-        /// <summary>The drops and power-ups zombies and chests hand out.</summary>
+        /// <summary>The drops, power-ups and the rat that zombies and chests hand out.</summary>
         public class Pickups
         {
-            public GameObject Orb, Health, Coin, FastWalk, Magnet, DeathFx, SplashFx;
+            public GameObject Orb, Health, Coin, FastWalk, Magnet, DeathFx, SplashFx, Rat;
 
             public Pickups()
             {
@@ -154,6 +154,13 @@ namespace GameHost
                 Prefab(Magnet);
                 DeathFx = Effect("DeathParticles", 1f);
                 SplashFx = Effect("SplashParticles", 0.5f);
+                Rat = SpriteObj("Rat", Color.gray);
+                ratmoving rm = Rat.AddComponent<ratmoving>();
+                rm.sprite = Rat.GetComponent<SpriteRenderer>();
+                rm.deathParticlesObj = DeathFx;
+                rm.deathParticleSpawn = Rat.transform;
+                rm.expDrop = Orb;
+                Prefab(Rat);
             }
 
             static GameObject Pickup(string name, Color color)
@@ -278,13 +285,7 @@ namespace GameHost
             zp.powerUpPrefabs = new List<GameObject> { pk.FastWalk, pk.Magnet };
             zp.ratinfectedparticles = Inactive(SpriteObj("RatInfection", Color.green));
             zp.ratinfectedparticles.transform.SetParent(z.transform, false);
-            GameObject rat = SpriteObj("Rat", Color.gray);
-            ratmoving rm = rat.AddComponent<ratmoving>();
-            rm.sprite = rat.GetComponent<SpriteRenderer>();
-            rm.deathParticlesObj = pk.DeathFx;
-            rm.deathParticleSpawn = rat.transform;
-            rm.expDrop = pk.Orb;
-            zp.ratObj = Prefab(rat);
+            zp.ratObj = pk.Rat;
             zp.firePoint = Obj("FirePoint", z.transform, 0, 0.6f).transform;
             zp.bulletPrefab = bullet;
             return z;
