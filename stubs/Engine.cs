@@ -19,7 +19,7 @@ namespace UnityEngine
         public static void LoadFirstScene(string name) { Engine.SwitchScene(name); }
         public static void MakePrefab(GameObject prefab) { Engine.Unregister(prefab); }
         public static void Step() { Engine.Step(); }
-        public static string DataPath { get { return Application.dataPath; } set { Application.dataPath = value; } }
+        public static string DataPath { set { Application.dataPath = value; } }
         public static bool QuitRequested { get { return Engine.quit; } }
         public static int ExceptionCount { get { return Engine.exceptions; } }
         public static List<string> Log { get { return Engine.log; } }

@@ -17,8 +17,7 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+        Return = 13, A = 97, D = 100, R = 114, S = 115, W = 119,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
         LeftShift = 304, Mouse0 = 323, JoystickButton0 = 330
     }
@@ -188,8 +187,7 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, float> floats = new Dictionary<string, float>();
-        public static void SetFloat(string key, float value) { floats[key] = value; }
+        public static void SetFloat(string key, float value) { }
     }
 
     public enum TextureFormat { RGBA32 = 4 }
@@ -200,22 +198,19 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
-    /// <summary>Holds pixels in memory; nothing is drawn.</summary>
+    /// <summary>Holds its size; nothing is drawn.</summary>
     public sealed class Texture2D : Texture
     {
-        byte[] data;
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, false) { }
         public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain)
         {
-            this.width = width; this.height = height; data = new byte[width * height * 4];
+            this.width = width; this.height = height;
         }
-        public void LoadRawTextureData(byte[] data) { this.data = (byte[])data.Clone(); }
+        public void LoadRawTextureData(byte[] data) { }
         public void Apply() { }
     }
 
-    public class Renderer : Component { }
-
-    public sealed class SpriteRenderer : Renderer
+    public sealed class SpriteRenderer : Component
     {
         public Color color = Color.white;
     }

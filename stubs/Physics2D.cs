@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum ForceMode2D { Force, Impulse }
+    public enum ForceMode2D { Impulse }
 
     public struct LayerMask
     {
@@ -19,7 +19,6 @@ namespace UnityEngine
         public Vector2 velocity;
         public float angularVelocity;
         public float drag;
-        public float mass = 1f;
         bool hasMovePos, hasMoveRot;
         Vector2 movePos;
         float moveRot;
@@ -29,12 +28,9 @@ namespace UnityEngine
         public void MovePosition(Vector2 position) { movePos = position; hasMovePos = true; }
         public void MoveRotation(float angle) { moveRot = angle; hasMoveRot = true; }
 
-        public void AddForce(Vector2 force, ForceMode2D mode)
-        {
-            velocity = velocity + force * ((mode == ForceMode2D.Impulse ? 1f : Time.fixedDeltaTime) / mass);
-        }
+        public void AddForce(Vector2 force, ForceMode2D mode) { velocity = velocity + force; }
 
-        public void AddTorque(float torque) { angularVelocity += torque / mass; }
+        public void AddTorque(float torque) { angularVelocity += torque; }
 
         internal void Integrate(float dt)
         {
@@ -53,9 +49,8 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         internal virtual float LocalRadius { get { return 0.5f; } }
-        internal virtual Vector2 LocalCenter { get { return offset; } }
+        internal virtual Vector2 LocalCenter { get { return Vector2.zero; } }
 
         internal Vector2 WorldCenter { get { return transform.TransformPoint(LocalCenter); } }
         internal float WorldRadius
@@ -86,7 +81,7 @@ namespace UnityEngine
     /// <summary>Treated as the circle around its points.</summary>
     public sealed class PolygonCollider2D : Collider2D
     {
-        public Vector2[] points = { new Vector2(-0.5f, -0.5f), new Vector2(0.5f, -0.5f), new Vector2(0.5f, 0.5f), new Vector2(-0.5f, 0.5f) };
+        public Vector2[] points;
 
         internal override Vector2 LocalCenter
         {
@@ -94,7 +89,7 @@ namespace UnityEngine
             {
                 Vector2 c = Vector2.zero;
                 foreach (Vector2 p in points) c = c + p;
-                return offset + c * (1f / points.Length);
+                return c * (1f / points.Length);
             }
         }
 
@@ -102,7 +97,7 @@ namespace UnityEngine
         {
             get
             {
-                Vector2 c = LocalCenter - offset;
+                Vector2 c = LocalCenter;
                 float r = 0f;
                 foreach (Vector2 p in points) r = System.Math.Max(r, Vector2.Distance(p, c));
                 return r;

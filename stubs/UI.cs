@@ -35,18 +35,15 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.EventSystems
 {
-    public interface IEventSystemHandler { }
-    public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
-    public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
-    public abstract class AbstractEventData { }
-    public class BaseEventData : AbstractEventData { }
-    public abstract class UIBehaviour : MonoBehaviour { }
+    public interface ISelectHandler { void OnSelect(BaseEventData eventData); }
+    public interface IDeselectHandler { void OnDeselect(BaseEventData eventData); }
+    public class BaseEventData { }
 
     /// <summary>
     /// Selection, Submit (clicks the selected Button) and Horizontal/Vertical navigation along the
     /// selected control's Navigation, once per push.
     /// </summary>
-    public class EventSystem : UIBehaviour
+    public class EventSystem : MonoBehaviour
     {
         GameObject selected;
         Vector2 lastPush;
@@ -102,17 +99,15 @@ namespace UnityEngine.UI
 {
     public struct Navigation
     {
-        public enum Mode { None = 0, Horizontal = 1, Vertical = 2, Automatic = 3, Explicit = 4 }
+        public enum Mode { Automatic, Explicit }
         public Mode mode { get; set; }
         public Selectable selectOnLeft { get; set; }
         public Selectable selectOnRight { get; set; }
-        public Selectable selectOnUp { get; set; }
-        public Selectable selectOnDown { get; set; }
     }
 
-    public class Selectable : EventSystems.UIBehaviour
+    public class Selectable : MonoBehaviour
     {
-        public Navigation navigation { get; set; } = new Navigation { mode = Navigation.Mode.Automatic };
+        public Navigation navigation { get; set; }
 
         /// <summary>Explicit links, or else the nearest active control in that direction.</summary>
         internal Selectable FindSelectable(Vector2 dir)
@@ -120,10 +115,9 @@ namespace UnityEngine.UI
             Navigation n = navigation;
             if (n.mode == Navigation.Mode.Explicit)
             {
-                Selectable s = dir.x < 0 ? n.selectOnLeft : dir.x > 0 ? n.selectOnRight : dir.y > 0 ? n.selectOnUp : n.selectOnDown;
+                Selectable s = dir.x < 0 ? n.selectOnLeft : dir.x > 0 ? n.selectOnRight : null;
                 return s != null && s.isActiveAndEnabled ? s : null;
             }
-            if (n.mode == Navigation.Mode.None) return null;
             Selectable best = null;
             float bestScore = 0f;
             Vector2 here = transform.position;
@@ -149,7 +143,6 @@ namespace UnityEngine.UI
     public class Slider : Selectable
     {
         public class SliderEvent : Events.UnityEvent<float> { }
-        public float minValue = 0f, maxValue = 1f;
         float current;
         public SliderEvent onValueChanged { get; } = new SliderEvent();
         public float value
@@ -157,7 +150,7 @@ namespace UnityEngine.UI
             get { return current; }
             set
             {
-                float v = Math.Clamp(value, minValue, maxValue);
+                float v = Math.Clamp(value, 0f, 1f);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
@@ -177,7 +170,7 @@ namespace UnityEngine.UI
         }
     }
 
-    public abstract class Graphic : EventSystems.UIBehaviour
+    public abstract class Graphic : MonoBehaviour
     {
         public virtual Color color { get; set; } = Color.white;
     }
