@@ -125,6 +125,8 @@ public class MenuTests
         Assert.Equal(30, SaveSystem.LoadGame().s_coinage);
         Game.Click("BuyMap5");
         Assert.False(Menu.map5Bought);
+        Game.Run(0.1);
+        Assert.Null(Game.Named("SelectMap3"));
         Game.Click("BuyMap3");
         Assert.Equal(0, SaveSystem.LoadGame().s_coinage);
         Game.Click("BuyMap3");
