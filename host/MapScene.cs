@@ -43,6 +43,7 @@ namespace GameHost
             InfiniteBackground ib = bg.AddComponent<InfiniteBackground>();
             ib.player = player.transform;
             ib.tileSizeX = ib.tileSizeY = 20f;
+            SpriteObj("PlayerLight", new Color(1f, 1f, 0.8f, 0.3f)).AddComponent<followPlayer>().target = player;
 
             Transform t = player.transform;
             p.firepoint1 = Obj("Firepoint1", t, 0, 0.6f).transform;

@@ -93,6 +93,10 @@ namespace GameHost
             bubble.minDelay = 5f;
             bubble.maxDelay = 10f;
 
+            GameObject logo = Obj("Logo", null, 0, 1);
+            Sprite(logo, Color.white);
+            logo.AddComponent<hovering>();
+
             GameObject snake = Inactive(Obj("SnakeUnlock", null, 0, 0));
             Sprite(snake, Color.green);
             snakeunlockanim anim = snake.AddComponent<snakeunlockanim>();

@@ -39,6 +39,7 @@ public class MapTests
         Assert.True(Player.stamina > drained);
         Game.Run(1);
         Assert.InRange(Game.Named("CameraRig").transform.position.x, 10f, 11f);
+        Assert.InRange(Game.Named("PlayerLight").transform.position.x, 10f, 11f);
         Assert.Equal(-10f, Game.Named("CameraRig").transform.position.z, 1);
         Assert.InRange(Game.Named("Background").transform.position.x, 0.5f, 11f);
         HostHooks.MouseTo(960, 1000);
