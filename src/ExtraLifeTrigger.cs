@@ -23,8 +23,8 @@ public class ExtraLifeTrigger : MonoBehaviour
 
     public void TriggerBreak()
     {
-        // Calls are ignored while the full heart is still turning.
-        if (spawnedHeart == null)
+        // Calls are ignored while either heart is still turning.
+        if (!shouldRotate)
         {
             clip.Play();
             kilzone = Instantiate(killzone, transform.position, transform.rotation);

@@ -43,7 +43,7 @@ public class SceneTransition : MonoBehaviour
         yield return null; // Frame to settle in the new scene.
 
         DestroyPersistentObjects(persistentObjects);
-        DestroyOldCameras();
+        DestroyOldCameras(persistentObjects);
     }
 
     private void DestroyPersistentObjects(List<GameObject> persistentObjects)
@@ -57,14 +57,14 @@ public class SceneTransition : MonoBehaviour
         }
     }
 
-    private void DestroyOldCameras()
+    private void DestroyOldCameras(List<GameObject> persistentObjects)
     {
         foreach (Camera cam in FindObjectsOfType<Camera>())
         {
-            if (cam.gameObject.scene.name == "DontDestroyOnLoad")
+            if (persistentObjects.Contains(cam.gameObject) && !cam.CompareTag("DoNotDestroy"))
             {
                 Destroy(cam.gameObject);
-                // Only the first camera found in DontDestroyOnLoad is removed.
+                // Only the first old camera not tagged DoNotDestroy is removed.
                 break;
             }
         }

@@ -62,8 +62,9 @@ public class snakeunlockanim : MonoBehaviour
             yield return null;
         }
 
-        // Snaps to the end values, because the last frame's fraction stays below 1.
-        sr.color = originalColor;
+        // Snaps to the end values, because the last frame's fraction stays below 1. Alpha is set to
+        // 1 rather than taken from originalColor, which a second run reads after the fade-out.
+        sr.color = new Color(originalColor.r, originalColor.g, originalColor.b, 1f);
         transform.localScale = targetScale;
 
 

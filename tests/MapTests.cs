@@ -317,6 +317,7 @@ public class MapTests
         Game.Run(0.6);
         Assert.True(z == null);
         Assert.Equal(1, Game.Count("HeartBreak(Clone)"));
+        Game.Find<ExtraLifeTrigger>().TriggerBreak();
         Game.Run(1);
         Assert.Equal(0, Game.Count("HeartBreak(Clone)") + Game.Count("KillZone(Clone)"));
         Player.health = 0;

@@ -248,6 +248,9 @@ public class MenuTests
         Assert.True(Menu.mapSnakePolaroid.activeSelf);
         Game.Run(3);
         Assert.Null(Game.Named("SnakeUnlock"));
+        HostHooks.Type("snake");
+        Game.Run(1);
+        Assert.Equal(1f, Game.Named("SnakeUnlock").GetComponent<SpriteRenderer>().color.a);
         Game.NoExceptions();
     }
 
