@@ -214,8 +214,8 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
             {
                 char c = input[i];
 
-                // On a mismatch the index goes to zero without re-testing the same character, so a
-                // word whose start repeats can be missed by one keystroke.
+                // On a mismatch the same character is tested as a new start, so "snsnake" still
+                // unlocks.
                 if (c == targetWord[currentIndex])
                 {
                     currentIndex++;
@@ -233,7 +233,7 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
                 }
                 else
                 {
-                    currentIndex = 0; // Reset if wrong key
+                    currentIndex = c == targetWord[0] ? 1 : 0; // Reset if wrong key
                 }
 
                 if (c == targetWord2[currentIndex2])
@@ -248,7 +248,7 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
                 }
                 else
                 {
-                    currentIndex2 = 0; // Reset if wrong key
+                    currentIndex2 = c == targetWord2[0] ? 1 : 0; // Reset if wrong key
                 }
             }
         }
