@@ -131,9 +131,9 @@ public class zombieProperties : MonoBehaviour
             }
             // While dashing, the dash velocity alone moves the body, and chasing stops during
             // level-up.
+            if (playerC == null) return;
             if (!isDashing && !playerC.canLevel)
             {
-                if (playerC == null) return;
                 Vector2 direction = (playerC.transform.position - transform.position).normalized;
                 movement = direction;
                 // Chase speed is fixed at 3 here, scaled by the fixed step rather than the frame
@@ -145,6 +145,8 @@ public class zombieProperties : MonoBehaviour
 
     public void TakeDamage(float damage)
     {
+        // A zombie already killed this frame takes no more hits, so Die runs only once.
+        if (health <= 0) return;
         health -= damage;
         StartCoroutine(hurtFlicker());
         AudioSource.PlayClipAtPoint(hurtClip, transform.position);

@@ -55,6 +55,8 @@ public class zombieProperties2 : MonoBehaviour
 
     public void TakeDamage(float damage)
     {
+        // A zombie already killed this frame takes no more hits, so Die runs only once.
+        if (health <= 0) return;
         health -= damage;
         StartCoroutine(hurtFlicker());
         source.PlayOneShot(hurtClip);
