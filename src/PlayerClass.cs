@@ -153,6 +153,7 @@ public class PlayerClass : MonoBehaviour
     [Header("PlayerStats")]
     public GameObject jumpSP,jumpSPObj;
     public bool jumpSPOnce;
+    private int spookRolledAt;
 
     public AudioClip jumpClip;
     public bool jumpEncouter;
@@ -176,6 +177,7 @@ public class PlayerClass : MonoBehaviour
     public float sprintSpeedOg;
     public float fastWalkingSpeedOg;
     public bool fastwalkinOn;
+    private int fastWalkingPickups;
     public float health;
     public float maxHealth;
     public float armour;
@@ -757,10 +759,11 @@ public class PlayerClass : MonoBehaviour
     [Obsolete]
     private void Update() {
         DetectLastInputDevice();
-        // Runs every frame while the session kill count sits on a nonzero multiple of 1000. Each
-        // of those frames makes its own one-in-ten spawn roll.
-        if(cubeKillCounterInSession > 0 && cubeKillCounterInSession % 1000 == 0)
+        // Runs once for each nonzero multiple of 1000 the session kill count reaches, so each makes
+        // a single one-in-ten spawn roll.
+        if(cubeKillCounterInSession > 0 && cubeKillCounterInSession % 1000 == 0 && cubeKillCounterInSession != spookRolledAt)
         {
+            spookRolledAt = cubeKillCounterInSession;
             tryspawnSpook();
         }
         // A non-short-circuit & is harmless here because both operands are plain bool fields.
@@ -1964,9 +1967,7 @@ public class PlayerClass : MonoBehaviour
                     {
                         ratgunDmgOverTime = 1f;
                     }
-                    // Checked after the level-3 and level-5 checks. For any level from 2 to 9 this
-                    // sets 0.8 last.
-                    if (RatGunCurrentLevel < 10)
+                    if (RatGunCurrentLevel == 10)
                     {
                         ratgunDmgOverTime = 0.8f;
                     }
@@ -1999,7 +2000,7 @@ public class PlayerClass : MonoBehaviour
                     increasePercentage += 5f;
                     expMultiplierFloat += percentage(expMultiplierFloat, increasePercentage);
                 }
-                else if (expMultiplierCurrentLevel == 10)
+                if (expMultiplierCurrentLevel == 10)
                 {
                     expMultiplierCanAppear = false;
                 }
@@ -2548,11 +2549,10 @@ public class PlayerClass : MonoBehaviour
     }
     public void addHealth(int t_health) 
     {
-        // The add is not clamped. 95 + 20 with a max of 100 gives 115 until a pickup at full
-        // health sets it back to 100.
+        // The add is clamped. 95 + 20 with a max of 100 gives 100.
         if (health < maxHealth)
         {
-            health += t_health;
+            health = Mathf.Min(health + t_health, maxHealth);
             healthPacksPickedInSession += t_health;
             healthNodesPickedInSession ++;
         }
@@ -2567,14 +2567,16 @@ public class PlayerClass : MonoBehaviour
         StartCoroutine(startFastWalking());
     }
     /// <summary>
-    /// Holds the fast speed for 20 seconds. A second pickup starts another coroutine, and the first
-    /// one to finish restores walking speed.
+    /// Holds the fast speed for 20 seconds. A second pickup starts another coroutine, and only the
+    /// latest one restores walking speed when it finishes.
     /// </summary>
     private IEnumerator startFastWalking()
     {
         fastwalkinOn = true;
         speed = fastWalkingSpeedOg;
+        int pickup = ++fastWalkingPickups;
         yield return new WaitForSeconds(20);
+        if (pickup != fastWalkingPickups) yield break;
         speed = walkingSpeedOg;
         fastwalkinOn = false;
     }

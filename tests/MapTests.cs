@@ -358,9 +358,8 @@ public class MapTests
     {
         Start();
         Player.health = 1e6f;
-        Player.cubeKillCounterInSession = 1000;
-        for (int i = 0; i < 600 && Game.Count("Spook(Clone)") == 0; i++) Game.Run(1 / 60.0);
-        Player.cubeKillCounterInSession = 1001;
+        for (int k = 1000; k <= 60000 && Game.Count("Spook(Clone)") == 0; k += 1000) { Player.cubeKillCounterInSession = k; Game.Run(0.1); }
+        Player.cubeKillCounterInSession++;
         GameObject spook = Game.Named("Spook(Clone)");
         Assert.NotNull(spook);
         Assert.InRange(spook.transform.position.y - Player.transform.position.y, 30f, 50.5f);
