@@ -8,6 +8,7 @@ public class FireworkGunDamage : MonoBehaviour
 {
     public PlayerClass player;
     public GameObject splash;
+    private bool hasHit;
 
     void Start()
     {
@@ -16,6 +17,9 @@ public class FireworkGunDamage : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        // Destroy takes effect at the end of the frame, so a second contact in the same step is
+        // ignored here.
+        if (hasHit) return;
         if (collision.CompareTag("ZOMBIE1"))
         {
             zombieProperties zp = collision.GetComponent<zombieProperties>();
@@ -28,6 +32,7 @@ public class FireworkGunDamage : MonoBehaviour
                 {
                     Instantiate(splash, transform.position, Quaternion.identity);
                 }
+                hasHit = true;
                 Destroy(gameObject);
             }
         }
@@ -37,6 +42,7 @@ public class FireworkGunDamage : MonoBehaviour
             {
                 Instantiate(splash, transform.position, Quaternion.identity);
             }
+            hasHit = true;
             Destroy(gameObject);
         }
     }

@@ -10,6 +10,7 @@ public class HommingMissile : MonoBehaviour
     public GameObject splashParticle;
     public GameObject explodemines;
     private PlayerClass playerC;
+    private bool hasHit;
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
@@ -36,6 +37,9 @@ public class HommingMissile : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        // Destroy takes effect at the end of the frame, so a second contact in the same step is
+        // ignored here.
+        if (hasHit) return;
         if (collision.CompareTag("ZOMBIE1"))
         {
             zombieProperties zp = collision.GetComponent<zombieProperties>(); 
@@ -61,12 +65,14 @@ public class HommingMissile : MonoBehaviour
                             rb.AddTorque(spinSpeed);
                         }
                     }
+                    hasHit = true;
                     Destroy(gameObject);
                     // Returning here stops the plain hit below from dealing damage a second time.
                     return;
                 }
                 zp.TakeDamage(playerC.HommingMissileDmg);
                 Instantiate(splashParticle, transform.position, Quaternion.identity);
+                hasHit = true;
                 Destroy(gameObject);
             }
         }

@@ -9,6 +9,7 @@ public class LavaGunBallDamage : MonoBehaviour
     public  PlayerClass player;
 
     public GameObject splash;
+    private bool hasHit;
 
     private void Start()
     {
@@ -19,6 +20,9 @@ public class LavaGunBallDamage : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        // Destroy takes effect at the end of the frame, so a second contact in the same step is
+        // ignored here.
+        if (hasHit) return;
         if (collision.CompareTag("ZOMBIE1"))
         {
            
@@ -32,6 +36,7 @@ public class LavaGunBallDamage : MonoBehaviour
                 }
 
                
+                hasHit = true;
                 Destroy(this.gameObject);
             }
 
@@ -46,6 +51,7 @@ public class LavaGunBallDamage : MonoBehaviour
                 }
 
 
+                hasHit = true;
                 Destroy(this.gameObject);
 
         }

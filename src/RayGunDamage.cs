@@ -8,6 +8,7 @@ public class RayGunDamage : MonoBehaviour
 {
     public PlayerClass player;
     public GameObject splash;
+    private bool hasHit;
 
     void Start()
     {
@@ -16,6 +17,9 @@ public class RayGunDamage : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collision)
     {
+        // Destroy takes effect at the end of the frame, so a second contact in the same step is
+        // ignored here.
+        if (hasHit) return;
         if (collision.CompareTag("ZOMBIE1"))
         {
             zombieProperties zombie = collision.GetComponent<zombieProperties>();
@@ -27,6 +31,7 @@ public class RayGunDamage : MonoBehaviour
                if(splash != null) Instantiate(splash,transform.position,Quaternion.identity);
 
                 // Destroyed on the first hit, so one projectile never damages two enemies.
+                hasHit = true;
                 Destroy(gameObject);
 
             }
@@ -34,6 +39,7 @@ public class RayGunDamage : MonoBehaviour
         if (collision.CompareTag("WALL"))
         {
             if (splash != null) Instantiate(splash, transform.position, Quaternion.identity);
+            hasHit = true;
             Destroy(gameObject);
         }
     }
