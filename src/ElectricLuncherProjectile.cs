@@ -16,7 +16,7 @@ public class ElectricLuncherProjectile : MonoBehaviour
 
     private IEnumerator Explode()
     {
-        StartCoroutine(hurtFlicker());
+        StartCoroutine(warningFlicker());
         // The splash spawns 0.05 s before the bullet lifetime ends, e.g. at 2.95 s for a 3 s
         // lifetime.
         yield return new WaitForSeconds(player.ElectricLuncherbulletLifeTime - 0.05f);
@@ -26,7 +26,7 @@ public class ElectricLuncherProjectile : MonoBehaviour
     /// Warning flash. After 1.5 s the sprite cycles white, black and the tint every 0.05 s. It ends
     /// on the tint at 1.85 s.
     /// </summary>
-    private IEnumerator hurtFlicker()
+    private IEnumerator warningFlicker()
     {
         // These fixed timings do not follow ElectricLuncherbulletLifeTime, so a short lifetime
         // cuts the flash off.

@@ -14,7 +14,7 @@ public class ExtraLifeTrigger : MonoBehaviour
 
     private GameObject spawnedHeart;
     private GameObject spawnedHeart2;
-    private GameObject kilzone;
+    private GameObject spawnedKillzone;
     public AudioSource clip;
     public GameObject particvel; 
 
@@ -27,7 +27,7 @@ public class ExtraLifeTrigger : MonoBehaviour
         if (!shouldRotate)
         {
             clip.Play();
-            kilzone = Instantiate(killzone, transform.position, transform.rotation);
+            spawnedKillzone = Instantiate(killzone, transform.position, transform.rotation);
             spawnedHeart = Instantiate(heartFull, new Vector3(transform.position.x, transform.position.y,14), Quaternion.identity);
             shouldRotate = true;
         }
@@ -101,7 +101,7 @@ public class ExtraLifeTrigger : MonoBehaviour
                     shouldRotate = false;
                     Destroy(spawnedHeart2);
                     // The kill zone exists only for as long as the animation runs.
-                    Destroy(kilzone);
+                    Destroy(spawnedKillzone);
                 }
             }
         }

@@ -22,11 +22,11 @@ public class HommingMissile : MonoBehaviour
 
     void FixedUpdate()
     {
-        // World-space direction to the cursor. The z component is dropped by the Vector2 cast.
-        Vector2 mousePosition = (Vector2)(Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position).normalized;
+        // World-space direction to the cursor. The z component is dropped when it becomes a Vector2.
+        Vector2 directionToMouse = (Camera.main.ScreenToWorldPoint(Input.mousePosition) - transform.position).normalized;
         // Subtracting 90 points transform.up at the cursor, because Atan2 measures from +x. A
         // cursor straight above gives 0.
-        float targetAngle = Mathf.Atan2(mousePosition.y, mousePosition.x) * Mathf.Rad2Deg - 90f;
+        float targetAngle = Mathf.Atan2(directionToMouse.y, directionToMouse.x) * Mathf.Rad2Deg - 90f;
         // Caps the turn per step, e.g. 180°/s × 0.02 gives 3.6°.
         float maxTurnThisFrame = playerC.HommingMissileRotateSpeed * Time.fixedDeltaTime;
         float newRotation = Mathf.MoveTowardsAngle(rb.rotation, targetAngle, maxTurnThisFrame);
@@ -54,15 +54,14 @@ public class HommingMissile : MonoBehaviour
                     for (int i = 0; i < 4; i++)
                     {
                         GameObject spawnedMine = Instantiate(explodemines, transform.position, Quaternion.identity);
-                        // This local rb is the mine's body, not the missile's.
-                        Rigidbody2D rb = spawnedMine.GetComponent<Rigidbody2D>();
-                        if (rb != null)
+                        Rigidbody2D mineRb = spawnedMine.GetComponent<Rigidbody2D>();
+                        if (mineRb != null)
                         {
                             Vector2 randomDirection = Random.insideUnitCircle.normalized;
                             float speed = Random.Range(5f, 10f);
-                            rb.AddForce(randomDirection * speed, ForceMode2D.Impulse);
+                            mineRb.AddForce(randomDirection * speed, ForceMode2D.Impulse);
                             float spinSpeed = Random.Range(-100f, 100f);
-                            rb.AddTorque(spinSpeed);
+                            mineRb.AddTorque(spinSpeed);
                         }
                     }
                     hasHit = true;

@@ -200,29 +200,29 @@ public class MenuManager : MonoBehaviour
 
 
 
-        SaveDataMaps json2 = SaveSystemMaps.LoadGame();
+        SaveDataMaps mapsData = SaveSystemMaps.LoadGame();
 
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
+        SaveDataPerma permaData = SaveSystemPerma.LoadGame();
 
-         map2Bought = json2.map2bought;
+         map2Bought = mapsData.map2bought;
 
-         map3Bought = json2.map3bought;
+         map3Bought = mapsData.map3bought;
 
-         map4SnakeBought = json2.mapSnakeBought;
+         map4SnakeBought = mapsData.mapSnakeBought;
 
-         map4Bought = json2.map4bought;
+         map4Bought = mapsData.map4bought;
 
-        sh_hp =json3.shop_hp;
-        sh_st = json3.shop_stamina;
-        sh_ar=json3.shop_armor;
-        sh_speed=json3.shop_speed;
-        sh_extralife=json3.shop_extralife;
-        sh_critdmg=json3.shop_critdmg;
-        sh_extraexp=json3.shop_extraexp;
-        sh_doublegold=json3.shop_doublegold;
-        sh_staminaregen=json3.shop_staminaregen;
+        sh_hp =permaData.shop_hp;
+        sh_st = permaData.shop_stamina;
+        sh_ar=permaData.shop_armor;
+        sh_speed=permaData.shop_speed;
+        sh_extralife=permaData.shop_extralife;
+        sh_critdmg=permaData.shop_critdmg;
+        sh_extraexp=permaData.shop_extraexp;
+        sh_doublegold=permaData.shop_doublegold;
+        sh_staminaregen=permaData.shop_staminaregen;
 
-        sh_totalcoinsspent=json3.shop_totalcoinsspent;
+        sh_totalcoinsspent=permaData.shop_totalcoinsspent;
 
 
 
@@ -1133,9 +1133,9 @@ public class MenuManager : MonoBehaviour
     /// </summary>
     public void snakeMapUnlockSave()
     {
-        SaveDataMaps json3 = SaveSystemMaps.LoadGame();
+        SaveDataMaps mapsData = SaveSystemMaps.LoadGame();
 
-        if(json3.mapSnakeBought == false)
+        if(mapsData.mapSnakeBought == false)
         {
             map4SnakeBought = true;
         }
@@ -1588,11 +1588,11 @@ public class MenuManager : MonoBehaviour
     /// </summary>
     public void resetAllShop()
     {
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
+        SaveDataPerma permaData = SaveSystemPerma.LoadGame();
 
 
         SaveData PlayerData = SaveSystem.LoadGame(); 
-        PlayerData.s_coinage += json3.shop_totalcoinsspent;
+        PlayerData.s_coinage += permaData.shop_totalcoinsspent;
 
         // All levels are zeroed after the refund amount has been taken, so the zeroed total is
         // what gets saved.

@@ -121,12 +121,12 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
         // shows all zeros and no maps selected.
         SaveData data = SaveSystem.LoadGame();
 
-        SaveDataSelectedMaps data2 = SaveSystemSelectedMaps.LoadGame();
-        selectedMap1 = data2.s1;
-        selectedMap2 = data2.s2;
-        selectedMap3 = data2.s3;
-        selectedMap4 = data2.s4;
-        selectedMap4Snake = data2.s5;
+        SaveDataSelectedMaps selectedMaps = SaveSystemSelectedMaps.LoadGame();
+        selectedMap1 = selectedMaps.s1;
+        selectedMap2 = selectedMaps.s2;
+        selectedMap3 = selectedMaps.s3;
+        selectedMap4 = selectedMaps.s4;
+        selectedMap4Snake = selectedMaps.s5;
 
         cubeKillCounter =       data.killCount;
         playerDeaths =          data.totalPlayerDeaths;
@@ -153,10 +153,10 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
         #endregion
 
         // Aiming stays off until this coroutine sets the flag, giving the scene 0.1 s to settle.
-        StartCoroutine(Start1());
+        StartCoroutine(DelayedInitialize());
     }
 
-    IEnumerator Start1()
+    IEnumerator DelayedInitialize()
     {
         yield return new WaitForSeconds(0.1f);
         initialized = true;

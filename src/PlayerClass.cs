@@ -2516,17 +2516,17 @@ public class PlayerClass : MonoBehaviour
         coinsInSession += t_coin;
         coinsInSession += doublegoldShop;
     }
-    public void takedamage(int t_health) 
+    public void takedamage(int t_damage) 
     {
         // While armour is nonzero it takes the whole hit and health is untouched. Armour can go
         // below zero, and then it keeps absorbing because only exactly 0 switches to health.
         if (armour != 0)
         {
-            armour -= t_health;
+            armour -= t_damage;
         }
         else
         {
-            health -= t_health;
+            health -= t_damage;
         }
 
         // Damage is applied on every call. Only the sound and particles are limited to one per
@@ -2621,11 +2621,11 @@ public class PlayerClass : MonoBehaviour
         SceneManager.LoadScene("Menu");
     }
     /// <summary>
-    /// Returns t_perOf percent of t_per. percentage(45, 5) is 2.25.
+    /// Returns t_percent percent of t_value. percentage(45, 5) is 2.25.
     /// </summary>
-    public float percentage(float t_per, float t_perOf)
+    public float percentage(float t_value, float t_percent)
     {
-        return (t_perOf / 100) * t_per;
+        return (t_percent / 100) * t_value;
     }
     #endregion
 

@@ -180,7 +180,7 @@ public class SaveDataPerma
 /// </summary>
 public static class SaveSystemPerma
 {
-    private static string savePathmaps = Application.persistentDataPath + "/savefilperma.json";
+    private static string savePathPerma = Application.persistentDataPath + "/savefilperma.json";
 
     public static void SaveGame(int hp, int st, int ar, int speed, int extralife,int critdmg, int extraexp,int doblegold,int staminaregen,int totalcoinsspent)
     {
@@ -189,7 +189,7 @@ public static class SaveSystemPerma
 
         try
         {
-            File.WriteAllText(savePathmaps, json);
+            File.WriteAllText(savePathPerma, json);
 
         }
         catch (System.Exception e)
@@ -200,9 +200,9 @@ public static class SaveSystemPerma
 
     public static SaveDataPerma LoadGame()
     {
-        if (File.Exists(savePathmaps))
+        if (File.Exists(savePathPerma))
         {
-            string json = File.ReadAllText(savePathmaps);
+            string json = File.ReadAllText(savePathPerma);
             return JsonUtility.FromJson<SaveDataPerma>(json);
         }
         else

@@ -22,7 +22,7 @@ public class objective1 : MonoBehaviour
         
     }
 
-    void loadSADSA()
+    void GrowCircle()
     {
         // Grows 0.1 per physics step the player stays in the trigger, so fill time depends on the
         // fixed timestep, not frame rate.
@@ -58,15 +58,15 @@ public class objective1 : MonoBehaviour
         }
         for (int i = 0; i < 4; i++)
         {
-            Rigidbody2D expSpawn = Instantiate(gold, transform.position, Quaternion.identity).GetComponent<Rigidbody2D>();
+            Rigidbody2D goldSpawn = Instantiate(gold, transform.position, Quaternion.identity).GetComponent<Rigidbody2D>();
 
-            if (expSpawn != null)
+            if (goldSpawn != null)
             {
                 Vector2 randomDirection = Random.insideUnitCircle.normalized;
                 float randomForce = Random.Range(5f, 10f);
-                expSpawn.AddForce(randomDirection * randomForce, ForceMode2D.Impulse);
+                goldSpawn.AddForce(randomDirection * randomForce, ForceMode2D.Impulse);
                 float spin = Random.Range(-100f, 100f);
-                expSpawn.AddTorque(spin);
+                goldSpawn.AddTorque(spin);
             }
         }
         Instantiate(pU, chest1.transform.position, chest1.transform.rotation);
@@ -83,7 +83,7 @@ public class objective1 : MonoBehaviour
 
             if (!loaded)
             {
-                loadSADSA();
+                GrowCircle();
             }
             
         }

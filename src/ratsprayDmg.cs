@@ -13,7 +13,7 @@ public class ratsprayDmg : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(ApplyPoisonDamage());
+        StartCoroutine(ApplyRatSpray());
     }
 
     void Update()
@@ -45,7 +45,7 @@ public class ratsprayDmg : MonoBehaviour
         }
     }
 
-    private IEnumerator ApplyPoisonDamage()
+    private IEnumerator ApplyRatSpray()
     {
         while (true)
         {

@@ -200,8 +200,8 @@ public class zombieProperties : MonoBehaviour
         playerC.cubeKillCounterInSession++;
 
         // Spawn a particle effect at the zombie's position/rotation
-        GameObject temp = Instantiate(deathParticlesObj, deathParticleSpawn.position, deathParticleSpawn.rotation);
-        Destroy(temp, 2);
+        GameObject deathParticles = Instantiate(deathParticlesObj, deathParticleSpawn.position, deathParticleSpawn.rotation);
+        Destroy(deathParticles, 2);
 
         // Drop EXP, Health, or Coins based on zombie type
         DropExp();
@@ -314,15 +314,15 @@ public class zombieProperties : MonoBehaviour
         for (int i = 0; i < coinClump; i++)
         {
             GameObject spawnedCoin = Instantiate(coinDrop, transform.position, Quaternion.identity);
-            Rigidbody2D expRb = spawnedCoin.GetComponent<Rigidbody2D>();
-            if (expRb != null)
+            Rigidbody2D coinRb = spawnedCoin.GetComponent<Rigidbody2D>();
+            if (coinRb != null)
             {
                 Vector2 randomDir = Random.insideUnitCircle.normalized;
                 float randomForce = Random.Range(5f, 10f);
-                expRb.AddForce(randomDir * randomForce, ForceMode2D.Impulse);
+                coinRb.AddForce(randomDir * randomForce, ForceMode2D.Impulse);
 
                 float randomTorque = Random.Range(-100f, 100f);
-                expRb.AddTorque(randomTorque);
+                coinRb.AddTorque(randomTorque);
             }
         }
     }

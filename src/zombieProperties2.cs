@@ -82,9 +82,9 @@ public class zombieProperties2 : MonoBehaviour
         playerC.cubeKillCounter++;
         playerC.cubeKillCounterInSession++;
 
-        GameObject temp = Instantiate(deathParticlesObj, deathParticleSpawn.position, deathParticleSpawn.rotation);
+        GameObject deathParticles = Instantiate(deathParticlesObj, deathParticleSpawn.position, deathParticleSpawn.rotation);
         // The particle object removes itself after 2 seconds.
-        Destroy(temp, 2);
+        Destroy(deathParticles, 2);
 
         DropExp();
         DropHealth();
