@@ -26,7 +26,7 @@ public class LavaGunSplashDamage : MonoBehaviour
     {
 
         // Reapplied every frame so changes to LavaSplashRadius affect splashes already on screen.
-        gameObject.transform.localScale = player.LavaSplashRadius;
+        transform.localScale = player.LavaSplashRadius;
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {

@@ -1154,10 +1154,6 @@ public class MenuManager : MonoBehaviour
         // total, then save all levels and the total together.
         SaveData PlayerData = SaveSystem.LoadGame();
 
-        // This loaded copy is not read in this method. The in-memory sh_ fields are what get
-        // saved.
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
-
         // The cap check comes before the coin check, so at level 3 nothing is charged even though
         // hpCost still holds the last price, 30.
         if(sh_hp<3)
@@ -1216,8 +1212,6 @@ public class MenuManager : MonoBehaviour
     {
         SaveData PlayerData = SaveSystem.LoadGame();
 
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
-
         if (sh_st < 3)
         {
             if (PlayerData.s_coinage >= stCost)
@@ -1262,7 +1256,6 @@ public class MenuManager : MonoBehaviour
     public void buyar()
     {
         SaveData PlayerData = SaveSystem.LoadGame();
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
 
 
         if (sh_ar < 3)
@@ -1309,7 +1302,6 @@ public class MenuManager : MonoBehaviour
     public void buyspeed()
     {
         SaveData PlayerData = SaveSystem.LoadGame();
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
 
         if (sh_speed < 3)
         {
@@ -1359,7 +1351,6 @@ public class MenuManager : MonoBehaviour
     public void buyextralife()
     {
         SaveData PlayerData = SaveSystem.LoadGame();
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
 
 
         // Extra life and double gold cap at 1, and extra exp caps at 2. These caps must match the
@@ -1399,8 +1390,6 @@ public class MenuManager : MonoBehaviour
     public void buycritdmg()
     {
         SaveData PlayerData = SaveSystem.LoadGame();
-
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
 
 
         if (sh_critdmg < 3)
@@ -1455,8 +1444,6 @@ public class MenuManager : MonoBehaviour
     {
         SaveData PlayerData = SaveSystem.LoadGame();
 
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
-
         if (sh_extraexp < 2)
         {
             if (PlayerData.s_coinage >= extraexpCost)
@@ -1499,8 +1486,6 @@ public class MenuManager : MonoBehaviour
     {
         SaveData PlayerData = SaveSystem.LoadGame();
 
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
-
 
         if (sh_doublegold < 1)
         {
@@ -1539,8 +1524,6 @@ public class MenuManager : MonoBehaviour
     public void buystaminaregen()
     {
         SaveData PlayerData = SaveSystem.LoadGame();
-
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
 
 
         if (sh_staminaregen < 3)
@@ -1637,8 +1620,6 @@ public class MenuManager : MonoBehaviour
     /// </summary>
     public void resetAllIcons()
     {
-        // This loaded copy is not read here. The conditions use the in-memory levels.
-        SaveDataPerma json3 = SaveSystemPerma.LoadGame();
         if (sh_hp < 3)
         {
             hplvl1.GetComponent<Image>().color = new Color32(72, 72, 72, 255);

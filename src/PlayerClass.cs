@@ -945,7 +945,7 @@ public class PlayerClass : MonoBehaviour
             // cost 1500, 2000 and 2500.
             expToLevel += 500f;
             currentExp = 0f;
-            level += (1);
+            level += 1;
             source.PlayOneShot(upgradeClip);
         }
 
@@ -1547,7 +1547,7 @@ public class PlayerClass : MonoBehaviour
                 else if (RayGunCurrentLevel == 7)
                 {
                     playerdamageSplash = 0f;
-                    Instantiate(alienBoi, this.gameObject.transform.position, Quaternion.identity);
+                    Instantiate(alienBoi, transform.position, Quaternion.identity);
                 }
 
                 RayGunCanLevel = false;
@@ -2097,8 +2097,8 @@ public class PlayerClass : MonoBehaviour
         // The direction is random and the distance is 5 to randomCloudSpawnRadius. A radius under
         // 5 makes Range return values up to 5.
         Vector2 randomOffset = UnityEngine.Random.insideUnitCircle.normalized *UnityEngine.Random.Range(5f, randomCloudSpawnRadius);
-        Vector2 spawnPosition = (Vector2)this.gameObject.transform.position + randomOffset;
-        GameObject cloud = Instantiate(ElectricLuncherProjectile2, spawnPosition, Quaternion.identity);
+        Vector2 spawnPosition = (Vector2)transform.position + randomOffset;
+        Instantiate(ElectricLuncherProjectile2, spawnPosition, Quaternion.identity);
     }
     private void MyInputBoomerang()
     {
@@ -2152,7 +2152,7 @@ public class PlayerClass : MonoBehaviour
         
         // The spread is added to a unit direction without normalising, so a larger spread also
         // changes the shot speed a little.
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
        
@@ -2181,7 +2181,7 @@ public class PlayerClass : MonoBehaviour
     {
         float spreadX = UnityEngine.Random.Range(-spread, spread);
         float spreadY = UnityEngine.Random.Range(-spread, spread);
-        Vector2 direction = new Vector3(spreadX, spreadY);
+        Vector2 direction = new Vector2(spreadX, spreadY);
         // Wait for a moment before shooting the second bullet
         yield return new WaitForSeconds(0.05f);
 
@@ -2197,7 +2197,7 @@ public class PlayerClass : MonoBehaviour
     {
         float spreadX = UnityEngine.Random.Range(-spread, spread);
         float spreadY = UnityEngine.Random.Range(-spread, spread);
-        Vector2 direction = new Vector3(spreadX, spreadY);
+        Vector2 direction = new Vector2(spreadX, spreadY);
 
         // Wait a bit more before the third bullet
         yield return new WaitForSeconds(0.1f);
@@ -2217,7 +2217,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-FlameThrowerspread, FlameThrowerspread);
         float spreadY = UnityEngine.Random.Range(-FlameThrowerspread, FlameThrowerspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 
@@ -2234,7 +2234,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-RayGunspread, RayGunspread);
         float spreadY = UnityEngine.Random.Range(-RayGunspread, RayGunspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 
@@ -2251,7 +2251,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-ElectricLuncherspread, ElectricLuncherspread);
         float spreadY = UnityEngine.Random.Range(-ElectricLuncherspread, ElectricLuncherspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 
@@ -2268,7 +2268,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-RailGunspread, RailGunspread);
         float spreadY = UnityEngine.Random.Range(-RailGunspread, RailGunspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 
@@ -2295,7 +2295,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-FireworkGunspread, FireworkGunspread);
         float spreadY = UnityEngine.Random.Range(-FireworkGunspread, FireworkGunspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 
@@ -2312,7 +2312,7 @@ public class PlayerClass : MonoBehaviour
         float spreadX = UnityEngine.Random.Range(-LavaGunspread, LavaGunspread);
         float spreadY = UnityEngine.Random.Range(-LavaGunspread, LavaGunspread);
 
-        Vector2 directionAndSpread = new Vector3(spreadX, spreadY);
+        Vector2 directionAndSpread = new Vector2(spreadX, spreadY);
         Vector2 dir = firepoint1.up;
         dir += directionAndSpread;
 

@@ -25,7 +25,7 @@ public class SpinningBlade : MonoBehaviour
 
         float rad = angle * Mathf.Deg2Rad;
         Vector3 offset = new Vector3(Mathf.Cos(rad), Mathf.Sin(rad), 0f) * targetDist;
-        transform.position = playerC.gameObject.transform.position + offset;
+        transform.position = playerC.transform.position + offset;
 
         // Spins the blade on its own axis at 720 degrees a second, clockwise, separately from the
         // orbit.

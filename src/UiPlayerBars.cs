@@ -38,7 +38,7 @@ public class UiPlayerBars : MonoBehaviour
         // Update Exp
         SetExp(player.currentExp, player.expToLevel);
         //Update Level Text 
-        playerLevelText.text = ($"Level : {(int)player.level}");
+        playerLevelText.text = $"Level : {(int)player.level}";
         // Update Extra Life Image
         if (player.extraLife == 1)
         {

@@ -217,7 +217,7 @@ private float bossSpawnTimer2 = 0f;
     void SpawnBossZombie()
     {
         Vector2 spawnPosition = GetSpawnPosition();
-        GameObject boss = Instantiate(bossZombie, spawnPosition, Quaternion.identity);
+        Instantiate(bossZombie, spawnPosition, Quaternion.identity);
         // Relies on a CameraShake instance existing in the scene when the boss appears.
         CameraShake.instance.shakeDuration = 0.1f;
     }
@@ -225,7 +225,7 @@ private float bossSpawnTimer2 = 0f;
     void SpawnBossZombie2()
     {
         Vector2 spawnPosition = GetSpawnPosition();
-        GameObject boss = Instantiate(bossZombie2, spawnPosition, Quaternion.identity);
+        Instantiate(bossZombie2, spawnPosition, Quaternion.identity);
         CameraShake.instance.shakeDuration = 0.1f;
     }
 }

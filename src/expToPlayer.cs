@@ -29,7 +29,7 @@ public class expToPlayer : MonoBehaviour
         {
             if (moveToPlayer && player != null)
             {
-                Vector3 direction = (player.gameObject.transform.position - transform.position).normalized;
+                Vector3 direction = (player.transform.position - transform.position).normalized;
                 // The orb moves at a constant speed regardless of distance, e.g. 5 × 0.02 = 0.1
                 // units per physics step.
                 rb.MovePosition(transform.position + direction * speed * Time.fixedDeltaTime);

@@ -17,7 +17,7 @@ public class explodearea : MonoBehaviour
     IEnumerator Kabooom()
     {
         yield return new WaitForSeconds(0.5f);
-        Instantiate(explosion, gameObject.transform.position, gameObject.transform.rotation);
+        Instantiate(explosion, transform.position, transform.rotation);
         Destroy(gameObject);
     }
 }

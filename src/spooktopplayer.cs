@@ -20,7 +20,7 @@ public class spooktopplayer : MonoBehaviour
 
         if (player != null)
         {
-            Vector3 direction = (player.gameObject.transform.position - transform.position).normalized;
+            Vector3 direction = (player.transform.position - transform.position).normalized;
             // Moves through the physics step toward the player at speed units per second.
             rb.MovePosition(transform.position + direction * speed * Time.fixedDeltaTime);
         }
