@@ -41,7 +41,7 @@ public class Buttonanimation : MonoBehaviour, ISelectHandler, IDeselectHandler
     {
         if (isSelected && InputDetector.IsControllerUsed)
         {
-            // Optional: Scale pulse
+            // Scale pulse
             float scale = Mathf.Lerp(1f, scaleAmount, (Mathf.Sin(Time.time * bobSpeed) + 1f) / 2f);
             rectTransform.localScale = originalScale * scale;
 

@@ -78,7 +78,7 @@ public class PLAYERMENUSCRIPT : MonoBehaviour
     #endregion
 
     #region SnakeUnlock
-    public Texture2D dotCursor; /// <summary> /// Assign the image you want to use for the cursor (like only after effects or future stuff /// </summary>
+    public Texture2D dotCursor; // Assign the image you want to use for the cursor (like only after effects or future stuff)
     /// <summary>
     /// Matched case-insensitively because typed input is lowercased before comparing; must not be
     /// empty or indexing the first character throws.

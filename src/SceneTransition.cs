@@ -16,7 +16,7 @@ public class SceneTransition : MonoBehaviour
     /// </summary>
     private IEnumerator LoadSceneProperly(string sceneName)
     {
-        // Step 1: Identify all current persistent objects
+        // Identify all current persistent objects
         List<GameObject> persistentObjects = new List<GameObject>();
         foreach (GameObject g in FindObjectsOfType<GameObject>())
         {

@@ -25,10 +25,10 @@ public class warningscreen : MonoBehaviour
     }
     void TrySpawn()
     {
-        // 1. Roll a random number between 1 and 4
+        // Roll a random number between 1 and 4
         int randomRoll = UnityEngine.Random.Range(1, 5);
 
-        // 2. If it's 1 (1-in-4 chance), spawn the object
+        // If it's 1 (1-in-4 chance), spawn the object
         if (randomRoll == 1)
         {
             // Get the spawn position from your transform

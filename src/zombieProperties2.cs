@@ -97,10 +97,10 @@ public class zombieProperties2 : MonoBehaviour
         expClump = Random.Range(1, 5);
         for (int i = 0; i < expClump; i++)
         {
-            // 2. Instantiate the exp at the zombie's position
+            // Instantiate the exp at the zombie's position
             GameObject spawnedExp = Instantiate(expDrop, transform.position, Quaternion.identity);
 
-            // 3. Apply some random force so the exp "explodes" outward
+            // Apply some random force so the exp "explodes" outward
             Rigidbody2D expRb = spawnedExp.GetComponent<Rigidbody2D>();
             if (expRb != null)
             {
@@ -110,7 +110,7 @@ public class zombieProperties2 : MonoBehaviour
                 float randomForce = Random.Range(5f, 10f); // tweak as needed
                 expRb.AddForce(randomDir * randomForce, ForceMode2D.Impulse);
 
-                // (Optional) Add random torque for spin
+                // Add random torque for spin
                 float randomTorque = Random.Range(-100f, 100f); // tweak as needed
                 expRb.AddTorque(randomTorque);
             }
@@ -122,10 +122,10 @@ public class zombieProperties2 : MonoBehaviour
         healthClump = Random.Range(0, 2);
         for (int i = 0; i < healthClump; i++)
         {
-            // 2. Instantiate the health drop at the zombie's position
+            // Instantiate the health drop at the zombie's position
             GameObject spawnedHeal = Instantiate(healthDrop, transform.position, Quaternion.identity);
 
-            // 3. Apply some random force so the health drop "explodes" outward
+            // Apply some random force so the health drop "explodes" outward
             Rigidbody2D healRb = spawnedHeal.GetComponent<Rigidbody2D>();
             if (healRb != null)
             {
@@ -133,7 +133,7 @@ public class zombieProperties2 : MonoBehaviour
                 float randomForce = Random.Range(5f, 10f); // tweak as needed
                 healRb.AddForce(randomDir * randomForce, ForceMode2D.Impulse);
 
-                // (Optional) Add random torque for spin
+                // Add random torque for spin
                 float randomTorque = Random.Range(-100f, 100f); // tweak as needed
                 healRb.AddTorque(randomTorque);
             }

@@ -23,7 +23,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J12_MoveSprintAimFollowAndTheHud()
+    public void MoveSprintAimFollowAndTheHud()
     {
         Start();
         HostHooks.KeyDown(KeyCode.D);
@@ -53,7 +53,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J13_ExpOrbsFlyInAndTheThresholdOffersThreeUpgrades()
+    public void ExpOrbsFlyInAndTheThresholdOffersThreeUpgrades()
     {
         Game.Load("Map1");
         Game.Run(0.1);
@@ -88,7 +88,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J14_ZombiesSpawnInARingChaseHurtArmourFirstAndFreeze()
+    public void ZombiesSpawnInARingChaseHurtArmourFirstAndFreeze()
     {
         Start();
         Player.health = Player.maxHealth = 1e6f;
@@ -166,7 +166,7 @@ public class MapTests
     [InlineData("Map1", 4, "ZomB1", 600f)]
     [InlineData("Map4", 1, "teleZom", 75f)]
     [InlineData("Map1Snakes", 0, "snakeZom", 115f)]
-    public void J15_EachVariantHasItsHealthCountsItsKillAndDrops(string map, int type, string flag, float health)
+    public void EachVariantHasItsHealthCountsItsKillAndDrops(string map, int type, string flag, float health)
     {
         Start(map);
         Player.health = 1e6f;
@@ -189,7 +189,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J15_ShootersFireOnlyAtAFarPlayerAndTheBulletHurts()
+    public void ShootersFireOnlyAtAFarPlayerAndTheBulletHurts()
     {
         Start();
         Player.armour = 0;
@@ -207,7 +207,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J15_Map4CubeShooterFiresAndCanBeKilled()
+    public void Map4CubeShooterFiresAndCanBeKilled()
     {
         Start("Map4");
         GameObject cube = Spawn(Spawner.zombieTypes[3], Player.transform.position + new Vector3(8, 0, 0));
@@ -219,7 +219,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J15_PickupsHealAddExpAndCoinsWithTheShopBonuses()
+    public void PickupsHealAddExpAndCoinsWithTheShopBonuses()
     {
         Start(perma: "{\"shop_extraexp\":1,\"shop_doublegold\":1}");
         Player.health = 50;
@@ -255,7 +255,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J17_FastWalkLastsTwentySecondsAndTheMagnetPullsEveryOrb()
+    public void FastWalkLastsTwentySecondsAndTheMagnetPullsEveryOrb()
     {
         Start();
         Player.health = 1e6f;
@@ -278,7 +278,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J18_ObstaclesFollowThePlayerAndAnObjectiveOpensItsChest()
+    public void ObstaclesFollowThePlayerAndAnObjectiveOpensItsChest()
     {
         Game.Load("Map1");
         Game.Run(0.1);
@@ -303,7 +303,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J19_TheExtraLifeRevivesOnceWithTheHeartAndKillZone()
+    public void TheExtraLifeRevivesOnceWithTheHeartAndKillZone()
     {
         Start(perma: "{\"shop_extralife\":1}");
         GameObject z = Spawn(Spawner.zombieTypes[0], Player.transform.position + new Vector3(2, 0, 0));
@@ -327,7 +327,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J20_DeathCountsDownSavesTheSessionOnceAndReturnsToTheMenu()
+    public void DeathCountsDownSavesTheSessionOnceAndReturnsToTheMenu()
     {
         Start(save: "{\"killCount\":5,\"totalPlayerDeaths\":2,\"s_coinage\":3,\"s_totalTravelDistance\":10}");
         HostHooks.KeyDown(KeyCode.W);
@@ -354,7 +354,7 @@ public class MapTests
     }
 
     [Fact]
-    public void J21_TheThousandthKillMaySpawnTheSpookWhoseTouchScares()
+    public void TheThousandthKillMaySpawnTheSpookWhoseTouchScares()
     {
         Start();
         Player.health = 1e6f;

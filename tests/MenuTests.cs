@@ -11,7 +11,7 @@ public class MenuTests
     static MenuManager Menu { get { return Game.Find<MenuManager>(); } }
 
     [Fact]
-    public void J1_BootFliesTheShipThenWarningThenMenu()
+    public void BootFliesTheShipThenWarningThenMenu()
     {
         Game.Load("loading");
         Game.Run(5.5);
@@ -34,7 +34,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J1_OneWarningInFourSpawnsTheSpook()
+    public void OneWarningInFourSpawnsTheSpook()
     {
         int spooks = 0;
         for (int seed = 1; seed <= 12; seed++)
@@ -47,7 +47,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J2_ShipFliesAimsAndWrapsAndAControllerHidesTheCursor()
+    public void ShipFliesAimsAndWrapsAndAControllerHidesTheCursor()
     {
         Game.Load("menu");
         HostHooks.KeyDown(KeyCode.D);
@@ -72,7 +72,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J3_MenuShowsTheSavedCareerStats()
+    public void MenuShowsTheSavedCareerStats()
     {
         Game.Load("menu", "{\"killCount\":42,\"totalPlayerDeaths\":3,\"s_totalLevel\":7,\"s_totalTravelDistance\":120.5,\"s_totalHoursAlive\":1,\"s_totalMinutesAlive\":2,\"s_totalSecondsAlive\":3,\"s_playerSetID\":712345,\"s_coinage\":9}");
         Game.Run(0.2);
@@ -86,7 +86,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J4_PadsFillTheirBarThenOpenPanelsAndButtonsDoTheSame()
+    public void PadsFillTheirBarThenOpenPanelsAndButtonsDoTheSame()
     {
         Game.Load("menu");
         Ship.transform.position = new Vector3(6, 3, 0);
@@ -115,7 +115,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J5_MapsAreBoughtWithSavedCoinsSelectedAndPlayed()
+    public void MapsAreBoughtWithSavedCoinsSelectedAndPlayed()
     {
         Game.Load("menu", "{\"s_coinage\":100}");
         Game.Run(0.1);
@@ -160,7 +160,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J6_ShopBuysAtTieredCostsAndTheMapStartAppliesIt()
+    public void ShopBuysAtTieredCostsAndTheMapStartAppliesIt()
     {
         Game.Load("menu", "{\"s_coinage\":200}");
         Game.Run(0.1);
@@ -232,7 +232,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J7_TypingSnakeUnlocksTheSnakeMap()
+    public void TypingSnakeUnlocksTheSnakeMap()
     {
         Game.Load("menu");
         Game.Run(0.1);
@@ -267,7 +267,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J8_SettingsApplySaveLoadAtStartAndReset()
+    public void SettingsApplySaveLoadAtStartAndReset()
     {
         Game.Load("menu");
         Game.Run(0.1);
@@ -301,7 +301,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J9_AControllerSelectsPulsesSubmitsAndTheMouseClears()
+    public void AControllerSelectsPulsesSubmitsAndTheMouseClears()
     {
         Game.Load("menu");
         Game.Run(1.1);
@@ -332,7 +332,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J10_SteamNameAvatarAndMenuAchievements()
+    public void SteamNameAvatarAndMenuAchievements()
     {
         System.Environment.SetEnvironmentVariable("STEAM_PERSONA_NAME", "Tester");
         Game.Load("menu", "{\"killCount\":150,\"totalPlayerDeaths\":1,\"s_totalTravelDistance\":600,\"s_coinage\":20}");
@@ -350,7 +350,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void J11_TheThoughtBubbleFadesInStaysAndFadesOut()
+    public void TheThoughtBubbleFadesInStaysAndFadesOut()
     {
         Game.Load("menu");
         SpeachBubbleTeehee b = Game.Find<SpeachBubbleTeehee>();

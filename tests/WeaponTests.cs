@@ -11,7 +11,7 @@ public class WeaponTests
     [InlineData("PoisonCloud")] [InlineData("Bullets")] [InlineData("FlameThrower")] [InlineData("RayGun")]
     [InlineData("ElectricLauncher")] [InlineData("RailGun")] [InlineData("Boomerang")] [InlineData("HomingMissile")]
     [InlineData("FireworkGun")] [InlineData("LavaGun")] [InlineData("Archers")] [InlineData("SpinningBlades")]
-    public void J16_EachWeaponFiresOnItsOwnAndHurtsZombies(string weapon)
+    public void EachWeaponFiresOnItsOwnAndHurtsZombies(string weapon)
     {
         Game.Load("Map1", seed: 7);
         Game.Run(0.1);
@@ -26,7 +26,7 @@ public class WeaponTests
     }
 
     [Fact]
-    public void J16_TheRatGunTurnsZombiesIntoRatsThatDropExp()
+    public void TheRatGunTurnsZombiesIntoRatsThatDropExp()
     {
         Game.Load("Map1", seed: 7);
         Game.Run(0.1);
